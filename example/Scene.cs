@@ -15,7 +15,7 @@ public class Scene
 
     public readonly Transform Player, Camera, WarningPass3, WarningPass4, WarningPass7;
     public readonly Rigidbody PlayerBody;
-    public readonly GameObject lblWarn = new GameObject();
+    public readonly GameObject lblWarn;
     public readonly TextMeshProUGUI Counter, InteractNum;
     public readonly Light SlowLight, FastLight, EndLight, Pass8Light;
     public readonly Light[] Pass9Lights;
@@ -54,7 +54,7 @@ public class Scene
         controller.WarningPass3 = WarningPass3 = new GameObject().transform;
         controller.WarningPass4 = WarningPass4 = new GameObject().transform;
         controller.WarningPass7 = WarningPass7 = new GameObject().transform;
-        controller.lblWarn = lblWarn;
+        controller.lblWarn = lblWarn = new GameObject();
         controller.Counter = Counter = Add<TextMeshProUGUI>();
         controller.InteractNum = InteractNum = Add<TextMeshProUGUI>();
 
