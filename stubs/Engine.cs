@@ -35,9 +35,12 @@ namespace UnityEngine
         /// </summary>
         public static void StartAll()
         {
-            foreach (MonoBehaviour behaviour in All<MonoBehaviour>().Where(Started.Add))
+            foreach (MonoBehaviour behaviour in All<MonoBehaviour>())
             {
-                Call(behaviour, "Start");
+                if (Started.Add(behaviour))
+                {
+                    Call(behaviour, "Start");
+                }
             }
         }
 
