@@ -23,7 +23,7 @@ public class LightTests
     }
 
     /// <summary>
-    /// The frames between one change of state and the next, counted from the scene's start.
+    /// The frames between each change of state and the next.
     /// </summary>
     static List<int> Intervals(List<bool> states)
     {
