@@ -114,7 +114,7 @@ namespace UnityEngine
         static void Call(MonoBehaviour target, string method, params object[] arguments)
         {
             const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            target.GetType().GetMethod(method, Any)?.Invoke(target, arguments.Length == 0 ? null : arguments);
+            target.GetType().GetMethod(method, Any)?.Invoke(target, arguments);
         }
     }
 }
