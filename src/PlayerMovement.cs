@@ -20,8 +20,8 @@ public class PlayerMovement : MonoBehaviour
         // Moves relative to the facing set by CameraMovement's yaw.
         Vector3 move = transform.right * x + transform.forward * z;
 
-        // Setting velocity directly gives instant stops with no acceleration; the diagonal speed
-        // is about 1.41 times MoveSpeed.
-        Player.velocity = move * MoveSpeed;
+        // Setting the horizontal velocity directly gives instant stops with no acceleration; the
+        // diagonal speed is about 1.41 times MoveSpeed. The vertical velocity is kept for gravity.
+        Player.velocity = new Vector3(move.x * MoveSpeed, Player.velocity.y, move.z * MoveSpeed);
     }
 }

@@ -21,7 +21,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void WalkingFollowsThePlayersFacing()
+    public void WalkingFollowsThePlayersFacingAndKeepsTheFall()
     {
         scene.Run("w for 1");
         Assert.Equal(9, scene.Player.position.x, 0.01);
@@ -31,5 +31,11 @@ public class PlayerTests
         scene.Run("w for 1");
         Assert.Equal(21, scene.Player.position.x, 0.01);
         Assert.Equal(-433.5, scene.Player.position.z, 0.01);
+
+        // In the air, walking keeps the fall that gravity gave the body.
+        scene.PlayerBody.velocity = new Vector3(0f, -5f, 0f);
+        scene.Run("w");
+        Assert.Equal(-5, scene.PlayerBody.velocity.y, 0.01);
+        Assert.Equal(12, scene.PlayerBody.velocity.x, 0.01);
     }
 }
