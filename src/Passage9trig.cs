@@ -45,7 +45,7 @@ public class Passage9trig : MonoBehaviour
     {
         // Timer counts seconds since the last step; Lerp clamps past 1, so each fade takes one
         // second and then holds.
-        Timer += Time.deltaTime * (1f);
+        Timer += Time.deltaTime;
         if (IsChanging)
         {
             Light1.color = Color32.Lerp(L1Cur, L1New, Timer);
